@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GUIManager : MonoBehaviour
+{
+    void OnGUI()
+    {
+        GameStates.UpdateCurrentState();
+    }
+}
