@@ -602,13 +602,13 @@ public class GameManager : MonoBehaviour
             GameStates.SetCurrentStateTO(GAME_STATE.INGAME);
         }
 
-        gui.DrawTexture(524, 464, 175, 34, isSoundPause ? IMAGE_TYPE.BTN_SFX_ON : IMAGE_TYPE.BTN_SFX_OFF);
+        gui.DrawTexture(524, 464, 175, 34, isSoundPause ? IMAGE_TYPE.TEX_SOUND_ON : IMAGE_TYPE.TEX_SOUND_OFF);
         if (gui.Button(524, 464, 175, 34, string.Empty, GUIStyle.none))
         {
             isSoundPause = !isSoundPause;
         }
 
-        gui.DrawTexture(520, 541, 172, 48, isMusicPause ? IMAGE_TYPE.BTN_MUSIC_OFF : IMAGE_TYPE.BTN_MUSIC_ON);
+        gui.DrawTexture(520, 541, 172, 48, isMusicPause ? IMAGE_TYPE.TEX_MUSIC_OFF : IMAGE_TYPE.TEX_MUSIC_ON);
         if (gui.Button(520, 541, 172, 48, string.Empty, GUIStyle.none))
         {
             isMusicPause = !isMusicPause;
@@ -922,6 +922,8 @@ public class GameManager : MonoBehaviour
                 // Saving the choice happens before the pool is built; the pool is only built while
                 // no tournament team was chosen yet.
                 PlayerPrefs.SetInt("selectTourTeam", tourPlayerIndex);
+                PlayerPrefs.SetInt("tourPlayerIndex", tourPlayerIndex);
+                PlayerPrefs.SetInt("TeamSetected", TeamSetected = 1);
                 if (PlayerPrefs.GetInt("IsLeagueMatchSet") == 0)
                 {
                     SetToOurTeamForLeague(tourPlayerIndex);
