@@ -86,7 +86,7 @@ public class BallController : MonoBehaviour
 		aiPlayer = ais [Random.Range (0, ais.Length)];
 		aiMiss = Random.Range (0, 100) < 25;
 		endPos = new Vector3 (Random.Range (-3f, 3f), 2f, Random.Range (3f, 7f));
-		InGameController.Instance.targetPlayer.transform.position = endPos;
+		InGameController.Instance.targetPlayer.transform.position = new Vector3 (endPos.x, 0, endPos.z);
 		BallIndex = 0;
 	}
 
