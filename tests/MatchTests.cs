@@ -216,7 +216,7 @@ public class MatchTests
 	public void UmpireFollowsBallExceptUnderPopup ()
 	{
 		Quick ();
-		Transform u = IG.transform.parent.Find ("Umpire");
+		Transform u = IG.transform.parent.FindChild ("Umpire");
 		Vector3 f = u.forward;
 		Host.Tap (640, 400);
 		Assert.NotEqual (f, u.forward);

@@ -65,13 +65,11 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public bool isKinematic;
-        public Vector3 velocity;
     }
 
     public class ParticleSystem : Component
     {
         public bool isPlaying;
         public void Play() { isPlaying = true; Console.WriteLine("[particles] play " + name); }
-        public void Stop() { isPlaying = false; }
     }
 }

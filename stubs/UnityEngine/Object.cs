@@ -148,8 +148,6 @@ namespace UnityEngine
             get { return parent == null ? localPosition : parent.position + localPosition; }
             set { localPosition = parent == null ? value : value - parent.position; }
         }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int i) { return children[i]; }
 
         public void SetParent(Transform p)
         {
@@ -168,7 +166,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform Find(string path) { return FindChild(path); }
 
         public void LookAt(Vector3 target) { forward = (target - position).normalized; }
         public void LookAt(Transform target) { LookAt(target.position); }

@@ -55,7 +55,6 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue = 0) { string v; return Values().TryGetValue(key, out v) && int.TryParse(v, out int i) ? i : defaultValue; }
         public static void SetString(string key, string value) { Set(key, value); }
         public static string GetString(string key, string defaultValue = "") { string v; return Values().TryGetValue(key, out v) ? v : defaultValue; }
-        public static void DeleteAll() { Values().Clear(); Save(); }
     }
 
     public static class Application
@@ -83,7 +82,7 @@ namespace UnityEngine
     {
         public static bool multiTouchEnabled;
         public static Vector3 mousePosition;
-        internal static bool down, held, up;
+        internal static bool down, held;
         internal static Vector2? tap;
 
         /// <summary>Pointer at (x, y) of the layout, y from the top; pressed or not this frame.</summary>
@@ -91,15 +90,13 @@ namespace UnityEngine
         {
             mousePosition = new Vector3(x, Screen.height - y, 0);
             down = pressed && !held;
-            up = !pressed && held;
             held = pressed;
             tap = isTap && down ? new Vector2(x, y) : (Vector2?)null;
         }
 
-        internal static void EndFrame() { down = up = false; tap = null; }
+        internal static void EndFrame() { down = false; tap = null; }
         public static bool GetMouseButtonDown(int button) { return down; }
         public static bool GetMouseButton(int button) { return held; }
-        public static bool GetMouseButtonUp(int button) { return up; }
     }
 
     public static class Resources
