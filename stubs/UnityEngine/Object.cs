@@ -168,7 +168,6 @@ namespace UnityEngine
         }
 
         public void LookAt(Vector3 target) { forward = (target - position).normalized; }
-        public void LookAt(Transform target) { LookAt(target.position); }
     }
 
     /// <summary>The host's side of the stand-in: scene registry and the frame loop that a start program drives.</summary>
