@@ -16,6 +16,12 @@ public static class Game
         return prefs;
     }
 
+    /// <summary>Taps at each x, y pair in turn.</summary>
+    public static void Taps(params float[] xy)
+    {
+        for (int i = 0; i < xy.Length; i += 2) Host.Tap(xy[i], xy[i + 1]);
+    }
+
     /// <summary>Whether the last frame drew something whose line holds text.</summary>
     public static bool Shows(string text)
     {

@@ -10,20 +10,14 @@ public class MatchTests
 	static InGameController IG { get { return InGameController.Instance; } }
 	static int Pref (string key) { return PlayerPrefs.GetInt (key); }
 
-	static void Taps (params int[] xy)
-	{
-		for (int i = 0; i < xy.Length; i += 2)
-			Host.Tap (xy [i], xy [i + 1]);
-	}
-
 	// Fresh start, then menu taps into a quick match on court 1: one set to 3, or three.
 	static void Quick (bool threeSets = false)
 	{
 		Game.Start ();
-		Taps (640, 640, 640, 245);
+		Game.Taps (640, 640, 640, 245);
 		if (threeSets)
-			Taps (750, 585);
-		Taps (1160, 730, 1160, 730);
+			Game.Taps (750, 585);
+		Game.Taps (1160, 730, 1160, 730);
 		Host.Wait (3);
 	}
 
@@ -32,10 +26,10 @@ public class MatchTests
 	{
 		if (start) {
 			Game.Start ();
-			Taps (640, 640, 640, 365, 640, 640);
+			Game.Taps (640, 640, 640, 365, 640, 640);
 		} else
-			Taps (640, 365);
-		Taps (190, 300, 640, 685, 640, 685, 1160, 730);
+			Game.Taps (640, 365);
+		Game.Taps (190, 300, 640, 685, 640, 685, 1160, 730);
 		Host.Wait (3);
 	}
 
@@ -182,18 +176,18 @@ public class MatchTests
 	{
 		Quick ();
 		Play (() => G.playerScore + G.aiScore == 1);
-		Taps (1230, 50);
+		Game.Taps (1230, 50);
 		Assert.Equal (0, Time.timeScale);
-		Taps (600, 480, 600, 565, 600, 565);
+		Game.Taps (600, 480, 600, 565, 600, 565);
 		Assert.True (G.isSoundPause && !G.isMusicPause);
 		Assert.StartsWith ("CROWD", SoundManager.currentClip.ToString ());
-		Taps (620, 305);
+		Game.Taps (620, 305);
 		Assert.Equal (1, Time.timeScale);
 		InGameController old = IG;
-		Taps (1230, 50, 630, 395);
+		Game.Taps (1230, 50, 630, 395);
 		Assert.NotSame (old, IG);
 		Assert.Equal (0, G.playerScore + G.aiScore);
-		Taps (1230, 50, 280, 650);
+		Game.Taps (1230, 50, 280, 650);
 		Assert.True (Pref ("numOfQMatchLoss") == 1 && Game.Shows ("QUICK MATCH"));
 	}
 

@@ -9,11 +9,6 @@ public class MenuTests
 {
     static GameManager gm => GameManager.Instance;
 
-    static void Taps(params float[] xy)
-    {
-        for (int i = 0; i < xy.Length; i += 2) Host.Tap(xy[i], xy[i + 1]);
-    }
-
     static string Printed(Action a)
     {
         TextWriter old = Console.Out;
@@ -33,7 +28,7 @@ public class MenuTests
         Assert.Equal(1, PlayerPrefs.GetInt("levelUnlock"));
         PlayerPrefs.SetInt("totalGameCoins", 777);
         Game.Start(p);
-        Taps(640, 640);
+        Game.Taps(640, 640);
         Assert.True(Game.Shows("label \"777\""));
     }
 
@@ -41,14 +36,14 @@ public class MenuTests
     public void AvatarSetsCourtAndTournamentTeamAreChosen()
     {
         Game.Start();
-        Taps(800, 320);
+        Game.Taps(800, 320);
         Assert.True(Game.Shows("TEX_AVATAR_07"));
-        Taps(640, 640, 640, 245, 750, 585, 1165, 735, 640, 350);
+        Game.Taps(640, 640, 640, 245, 750, 585, 1165, 735, 640, 350);
         Assert.Equal(1, gm.setIndex);
         Assert.Equal(1, gm.courtIndex);
-        Taps(75, 735, 75, 735, 640, 365, 800, 320);
+        Game.Taps(75, 735, 75, 735, 640, 365, 800, 320);
         Assert.True(Game.Shows("\"SPAIN\""));
-        Taps(640, 640);
+        Game.Taps(640, 640);
         Assert.Equal(GAME_STATE.TOUR_MATCH, GameStates.currentState);
     }
 
@@ -56,14 +51,14 @@ public class MenuTests
     public void QuickMatchTeamsStepPastEachOtherAndWrap()
     {
         Game.Start();
-        Taps(640, 640, 640, 245);
+        Game.Taps(640, 640, 640, 245);
         gm.playerIndex = 0;
         gm.oppIndex = 9;
-        Taps(190, 300);
+        Game.Taps(190, 300);
         Assert.Equal(8, gm.playerIndex);
-        Taps(510, 300);
+        Game.Taps(510, 300);
         Assert.Equal(0, gm.playerIndex);
-        Taps(1090, 300);
+        Game.Taps(1090, 300);
         Assert.Equal(1, gm.oppIndex);
         Assert.True(Game.Shows("\"SPAIN\""));
     }
@@ -72,7 +67,7 @@ public class MenuTests
     public void TournamentPoolsAreSeededWithoutThePlayersTeam()
     {
         Game.Start();
-        Taps(640, 640, 640, 365, 800, 320, 640, 640);
+        Game.Taps(640, 640, 640, 365, 800, 320, 640, 640);
         for (int i = 0; i < 10; i++)
         {
             string[] pool = PlayerPrefs.GetString("league_" + i).Split('#');
@@ -85,7 +80,7 @@ public class MenuTests
     public void QuickMatchPlayCountsAndLoadsTheMatch()
     {
         Game.Start();
-        Taps(640, 640, 640, 245, 1165, 735, 1040, 350, 1165, 735);
+        Game.Taps(640, 640, 640, 245, 1165, 735, 1040, 350, 1165, 735);
         Assert.Equal(1, PlayerPrefs.GetInt("numOfQuickMatch"));
         Assert.Equal(10, gm.maxPoint);
         Assert.True(Game.Shows("TEX_LOADING") && Game.Shows("SPRITE_FLAG") && Game.Shows("label \"11\""));
@@ -98,12 +93,12 @@ public class MenuTests
     public void EntryChargesTheFeeAndPlayDrawsFromThePool()
     {
         Game.Start();
-        Taps(640, 640, 640, 365, 640, 640);
+        Game.Taps(640, 640, 640, 365, 640, 640);
         Assert.True(Game.Shows("TEX_TOUR_LOCK") && Game.Shows("FEE 1500") && Game.Shows("PRIZE 15000"));
-        Taps(640, 685);
+        Game.Taps(640, 685);
         Assert.Equal(1000, gm.totalGameCoins);
         Assert.True(Game.Shows("BTN_CONTINUE"));
-        Taps(640, 685, 1165, 735);
+        Game.Taps(640, 685, 1165, 735);
         Host.Wait(3);
         Assert.Equal("IN_GAME", Application.loadedLevelName);
         Assert.Contains(gm.TEAMS[gm.tourOppIndex], gm.TeamList);
@@ -113,12 +108,12 @@ public class MenuTests
     public void PaidEntryFeeIsNotChargedAgainAfterARestart()
     {
         string p = Game.Start();
-        Taps(640, 640, 640, 365, 640, 640, 640, 685);
+        Game.Taps(640, 640, 640, 365, 640, 640, 640, 685);
         Game.Start(p);
-        Taps(640, 640, 640, 365, 640, 685);
+        Game.Taps(640, 640, 640, 365, 640, 685);
         Assert.Equal(GAME_STATE.TOUR_INFO, GameStates.currentState);
         Assert.Equal(1000, gm.totalGameCoins);
-        Taps(75, 735);
+        Game.Taps(75, 735);
         Assert.Equal(GAME_STATE.TOUR_MATCH, GameStates.currentState);
     }
 
@@ -126,12 +121,12 @@ public class MenuTests
     public void ShortOfCoinsEntryOpensStoreThatReturnsHere()
     {
         Game.Start();
-        Taps(640, 640, 640, 365, 640, 640);
+        Game.Taps(640, 640, 640, 365, 640, 640);
         gm.totalGameCoins = 100;
-        Taps(640, 685);
+        Game.Taps(640, 685);
         Assert.Equal(GAME_STATE.STORE, GameStates.currentState);
         Assert.Equal(100, gm.totalGameCoins);
-        Taps(75, 735);
+        Game.Taps(75, 735);
         Assert.Equal(GAME_STATE.TOUR_MATCH, GameStates.currentState);
     }
 
@@ -139,11 +134,11 @@ public class MenuTests
     public void SwipeScrollsTheTournamentsWhileTheyAreShown()
     {
         Game.Start();
-        Taps(640, 640, 640, 365, 640, 640);
+        Game.Taps(640, 640, 640, 365, 640, 640);
         Host.Drag(1000, 300, 300, 300);
         Assert.True(Game.Shows("button TEX_TOUR_1 (-6"));
         Assert.True(SwipeControl.Instance.enabled);
-        Taps(75, 735);
+        Game.Taps(75, 735);
         Assert.False(SwipeControl.Instance.enabled);
         Assert.Equal(0, SwipeControl.Instance.smoothValue);
     }
@@ -152,18 +147,18 @@ public class MenuTests
     public void SettingsToggleSoundAndMusic()
     {
         Game.Start();
-        Taps(640, 640, 640, 485);
-        Assert.Contains("[sound] stop MENU_BG", Printed(() => Taps(465, 380, 815, 380)));
+        Game.Taps(640, 640, 640, 485);
+        Assert.Contains("[sound] stop MENU_BG", Printed(() => Game.Taps(465, 380, 815, 380)));
         Assert.True(Game.Shows("TEX_MUSIC_OFF") && Game.Shows("TEX_SOUND_OFF"));
-        Assert.Contains("[sound] play MENU_BG", Printed(() => Taps(465, 380)));
+        Assert.Contains("[sound] play MENU_BG", Printed(() => Game.Taps(465, 380)));
     }
 
     [Fact]
     public void MenuLinksReachTheirStandIns()
     {
         Game.Start();
-        Taps(640, 640);
-        string o = Printed(() => Taps(80, 725, 237, 725, 422, 725, 607, 725, 792, 725, 977, 725, 1162, 725));
+        Game.Taps(640, 640);
+        string o = Printed(() => Game.Taps(80, 725, 237, 725, 422, 725, 607, 725, 792, 725, 977, 725, 1162, 725));
         foreach (string s in new[] { "[ads sdk] share", "[ads sdk] more games", "[play games] signed in", "[play games] leaderboard", "[play games] achievements", "[open url] https://play.google.com/store/apps", "[billing] purchase remove_ads: not paid" })
             Assert.Contains(s, o);
     }
@@ -172,33 +167,33 @@ public class MenuTests
     public void BackFromEachScreenWithMusicAndButtonSounds()
     {
         Assert.Contains("[sound] play MENU_BG (loop)", Printed(() => Game.Start()));
-        Taps(640, 640);
+        Game.Taps(640, 640);
         foreach (float y in new float[] { 245, 485, 365 })
         {
-            Taps(640, y, 75, 735);
+            Game.Taps(640, y, 75, 735);
             Assert.Equal(GAME_STATE.MENU_SELECTION, GameStates.currentState);
         }
-        Taps(1190, 70);
+        Game.Taps(1190, 70);
         Assert.Equal(GAME_STATE.STORE, GameStates.currentState);
-        Taps(75, 735);
+        Game.Taps(75, 735);
         Assert.Equal(GAME_STATE.MENU_SELECTION, GameStates.currentState);
-        Assert.Contains("BUTTON_CLICK", Printed(() => Taps(640, 485)));
-        Taps(815, 380);
-        Assert.DoesNotContain("BUTTON_CLICK", Printed(() => Taps(75, 735)));
+        Assert.Contains("BUTTON_CLICK", Printed(() => Game.Taps(640, 485)));
+        Game.Taps(815, 380);
+        Assert.DoesNotContain("BUTTON_CLICK", Printed(() => Game.Taps(75, 735)));
     }
 
     [Fact]
     public void TourTeamSurvivesRestartAndPauseDrawsSoundImages()
     {
         string p = Game.Start();
-        Taps(640, 640, 640, 365, 800, 320, 800, 320, 640, 640);
+        Game.Taps(640, 640, 640, 365, 800, 320, 800, 320, 640, 640);
         Game.Start(p);
-        Taps(640, 640, 640, 365, 640, 685, 640, 685);
+        Game.Taps(640, 640, 640, 365, 640, 685, 640, 685);
         Assert.Equal(2, gm.tourPlayerIndex);
         Assert.True(Game.Shows("\"CHINA\""));
-        Taps(1165, 735);
+        Game.Taps(1165, 735);
         Host.Wait(3);
-        Taps(1230, 50);
+        Game.Taps(1230, 50);
         Assert.True(Game.Shows("TEX_SOUND_OFF") && Game.Shows("TEX_MUSIC_ON"));
     }
 }
