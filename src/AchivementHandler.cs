@@ -102,51 +102,51 @@ public class AchivementHandler : MonoBehaviour
 
 	void Update ()
 	{
-		if ((ACHIVE_ID[0].Equals ("0")) && (GameManager.Instance.achiveWins > achivementTask [0])) {
+		if ((ACHIVE_ID[0].Equals ("0")) && (GameManager.Instance.achiveWins >= achivementTask [0])) {
 			GameManager.Instance.achiveWins = 0;
 			SetCurrentValueToDB (0, achivementReward [0], "achiveWins");
 		}
-		if ((ACHIVE_ID[1].Equals ("0")) && (GameManager.Instance.achiveGamePlayed > achivementTask [1])) {
+		if ((ACHIVE_ID[1].Equals ("0")) && (GameManager.Instance.achiveGamePlayed >= achivementTask [1])) {
 			GameManager.Instance.achiveGamePlayed = 0;
 			SetCurrentValueToDB (1, achivementReward [1], "achiveGamePlayed");
 		}
-		if ((ACHIVE_ID[2].Equals ("0")) && (GameManager.Instance.achiveHits > achivementTask [2])) {
+		if ((ACHIVE_ID[2].Equals ("0")) && (GameManager.Instance.achiveHits >= achivementTask [2])) {
 			GameManager.Instance.achiveHits = 0;
 			SetCurrentValueToDB (2, achivementReward [2], "achiveHits");
 		}
-		if ((ACHIVE_ID[3].Equals ("0")) && (GameManager.Instance.achivePass > achivementTask [3])) {
+		if ((ACHIVE_ID[3].Equals ("0")) && (GameManager.Instance.achivePass >= achivementTask [3])) {
 			GameManager.Instance.achivePass = 0;
 			SetCurrentValueToDB (3, achivementReward [3], "achivePass");
 		}
-		if ((ACHIVE_ID[4].Equals ("0")) && (GameManager.Instance.achiveWins > achivementTask [4])) {
+		if ((ACHIVE_ID[4].Equals ("0")) && (GameManager.Instance.achiveWins >= achivementTask [4])) {
 			GameManager.Instance.achiveWins = 0;
 			SetCurrentValueToDB (4, achivementReward [4], "achiveWins");
 		}
-		if ((ACHIVE_ID[5].Equals ("0")) && (GameManager.Instance.achiveGamePlayed > achivementTask [5])) {
+		if ((ACHIVE_ID[5].Equals ("0")) && (GameManager.Instance.achiveGamePlayed >= achivementTask [5])) {
 			GameManager.Instance.achiveGamePlayed = 0;
 			SetCurrentValueToDB (5, achivementReward [5], "achiveGamePlayed");
 		}
-		if ((ACHIVE_ID[6].Equals ("0")) && (GameManager.Instance.achiveHits > achivementTask [6])) {
+		if ((ACHIVE_ID[6].Equals ("0")) && (GameManager.Instance.achiveHits >= achivementTask [6])) {
 			GameManager.Instance.achiveHits = 0;
 			SetCurrentValueToDB (6, achivementReward [6], "achiveHits");
 		}
-		if ((ACHIVE_ID[7].Equals ("0")) && (GameManager.Instance.achivePass > achivementTask [7])) {
+		if ((ACHIVE_ID[7].Equals ("0")) && (GameManager.Instance.achivePass >= achivementTask [7])) {
 			GameManager.Instance.achivePass = 0;
 			SetCurrentValueToDB (7, achivementReward [7], "achivePass");
 		}
-		if ((ACHIVE_ID[8].Equals ("0")) && (GameManager.Instance.achiveWins > achivementTask [8])) {
+		if ((ACHIVE_ID[8].Equals ("0")) && (GameManager.Instance.achiveWins >= achivementTask [8])) {
 			GameManager.Instance.achiveWins = 0;
 			SetCurrentValueToDB (8, achivementReward [8], "achiveWins");
 		}
-		if ((ACHIVE_ID[9].Equals ("0")) && (GameManager.Instance.achiveGamePlayed > achivementTask [9])) {
+		if ((ACHIVE_ID[9].Equals ("0")) && (GameManager.Instance.achiveGamePlayed >= achivementTask [9])) {
 			GameManager.Instance.achiveGamePlayed = 0;
 			SetCurrentValueToDB (9, achivementReward [9], "achiveGamePlayed");
 		}
-		if ((ACHIVE_ID[10].Equals ("0")) && (GameManager.Instance.achiveHits > achivementTask [10])) {
+		if ((ACHIVE_ID[10].Equals ("0")) && (GameManager.Instance.achiveHits >= achivementTask [10])) {
 			GameManager.Instance.achiveHits = 0;
 			SetCurrentValueToDB (10, achivementReward [10], "achiveHits");
 		}
-		if ((ACHIVE_ID[11].Equals ("0")) && (GameManager.Instance.achivePass > achivementTask [11])) {
+		if ((ACHIVE_ID[11].Equals ("0")) && (GameManager.Instance.achivePass >= achivementTask [11])) {
 			GameManager.Instance.achivePass = 0;
 			SetCurrentValueToDB (11, achivementReward [11], "achivePass");
 		}

@@ -195,7 +195,7 @@ public class MatchTests
 	public void AchievementUnlocksOnce ()
 	{
 		Quick ();
-		G.achiveHits = 100;
+		G.achiveHits = 99;
 		Play (() => G.pTotalHits > 0);
 		Assert.Equal (0, Pref ("achiveHits"));
 		Assert.StartsWith ("0#0#1#0", PlayerPrefs.GetString ("ACHIVE_ID"));
