@@ -474,6 +474,7 @@ public class GameManager : MonoBehaviour
     void ResetScore()
     {
         progress = 0;
+        proStatus = 0;
         endProgress = 1.1f;
         playerScore = 0;
         aiScore = 0;
