@@ -603,7 +603,7 @@ public class GameManager : MonoBehaviour
             GameStates.SetCurrentStateTO(GAME_STATE.INGAME);
         }
 
-        gui.DrawTexture(524, 464, 175, 34, isSoundPause ? IMAGE_TYPE.TEX_SOUND_ON : IMAGE_TYPE.TEX_SOUND_OFF);
+        gui.DrawTexture(524, 464, 175, 34, isSoundPause ? IMAGE_TYPE.TEX_SOUND_OFF : IMAGE_TYPE.TEX_SOUND_ON);
         if (gui.Button(524, 464, 175, 34, string.Empty, GUIStyle.none))
         {
             isSoundPause = !isSoundPause;

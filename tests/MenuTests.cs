@@ -194,6 +194,6 @@ public class MenuTests
         Game.Taps(1165, 735);
         Host.Wait(3);
         Game.Taps(1230, 50);
-        Assert.True(Game.Shows("TEX_SOUND_OFF") && Game.Shows("TEX_MUSIC_ON"));
+        Assert.True(Game.Shows("TEX_SOUND_ON") && Game.Shows("TEX_MUSIC_ON"));
     }
 }
