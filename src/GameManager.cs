@@ -107,8 +107,7 @@ public class GameManager : MonoBehaviour
             myTransform.gameObject.AddComponent<GUIManager>();
         }
         Input.multiTouchEnabled = false;
-        // -1 is the value of SleepTimeout.NeverSleep, so the screen stays on during play.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
     /// <summary>

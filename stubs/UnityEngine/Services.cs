@@ -72,6 +72,11 @@ namespace UnityEngine
         public static int sleepTimeout;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine("[log] " + message); }
