@@ -175,7 +175,7 @@ public class GameManager : MonoBehaviour
         playerIndex = 0;
         // Range with ints excludes the upper bound, so the opponent is 1 to 8 and never equals the
         // player's starting index 0.
-        oppIndex = UnityEngine.Random.Range(1, 9); ;
+        oppIndex = UnityEngine.Random.Range(1, 9);
         avatarIndex = 5;
         isVolleyBallGameStart = false;
 
@@ -356,7 +356,7 @@ public class GameManager : MonoBehaviour
         isQuickMatch = true;
         // SETS holds "1" or "3", so playWithSet is the number of sets and sizes the per-set arrays
         // built in ResetScore; it must be set before ResetScore runs.
-        playWithSet = Convert.ToInt16(SETS[setIndex].ToString());
+        playWithSet = Convert.ToInt16(SETS[setIndex]);
         // courtIndex picks the point cap from maxMatchPoint: court 0, 1 and 2 give 2, 6 and 10,
         // which the loading screen shows as 3, 7 and 11.
         maxPoint = maxMatchPoint[courtIndex];
@@ -388,7 +388,7 @@ public class GameManager : MonoBehaviour
         // for this tournament first.
         SetToLeagueMatches();
         setIndex = 1;
-        playWithSet = Convert.ToInt16(SETS[setIndex].ToString());
+        playWithSet = Convert.ToInt16(SETS[setIndex]);
         // Tournament cap is fixed here instead of being read from maxMatchPoint.
         maxPoint = 14;
         ResetScore();
@@ -550,7 +550,7 @@ public class GameManager : MonoBehaviour
         gui.BeginGroup(1055, 410, 89, 39, string.Empty);
         gui.DrawTexture(0, -39 * (isQuickMatch ? oppIndex : tourOppIndex), 89, 390, IMAGE_TYPE.SPRITE_FLAG);
         gui.EndGroup();
-        gui.Label(709, 478, 150, 50, SETS[setIndex].ToString(), 34, 1, new Color(1, 0.78f, 0.06f), TextAnchor.MiddleCenter);
+        gui.Label(709, 478, 150, 50, SETS[setIndex], 34, 1, new Color(1, 0.78f, 0.06f), TextAnchor.MiddleCenter);
         // maxPoint is shown plus one, so a cap of 14 reads as 15.
         gui.Label(1150, 480, 150, 50, (maxPoint + 1).ToString(), 34, 1, new Color(1, 0.78f, 0.06f), TextAnchor.UpperLeft);
         if (Application.loadedLevelName == currentScene)
@@ -704,7 +704,7 @@ public class GameManager : MonoBehaviour
     {
         // Takes the player's team out of the pool so it is never drawn as an opponent. The rest
         // are stored as one '#'-joined string: ten teams less the chosen one gives nine names.
-        selectedTeam = TeamList[lpIndex].ToString();
+        selectedTeam = TeamList[lpIndex];
         PlayerPrefs.SetInt("leaguePlayerIndex", lpIndex);
         PlayerPrefs.SetString("selectedTeam", selectedTeam);
         TeamList.Remove(selectedTeam);
@@ -730,7 +730,7 @@ public class GameManager : MonoBehaviour
         // Opponent drawn from the teams still left in this tournament. tourOppIndex is its
         // position in TEAMS, used for the flag.
         int oppTourIndex = UnityEngine.Random.Range(0, TeamList.Count);
-        oppTourTeam = TeamList[oppTourIndex].ToString();
+        oppTourTeam = TeamList[oppTourIndex];
         foreach (string a in TEAMS)
         {
             if (a == oppTourTeam)
@@ -887,14 +887,14 @@ public class GameManager : MonoBehaviour
         loadLevelName = loadLevel;
         currentIndex = cIndex;
 
-        iTween.ScaleTo(gObject.gameObject, iTween.Hash(
+        iTween.ScaleTo(gObject, iTween.Hash(
             "x", 0.01,
             "y", 0.01,
             "time", 0.1,
             "delay", 0.1,
             "easetype", iTween.EaseType.easeInOutQuad));
 
-        iTween.ScaleTo(gObject.gameObject, iTween.Hash(
+        iTween.ScaleTo(gObject, iTween.Hash(
             "x", 0,
             "y", 0,
             "time", 0.1,

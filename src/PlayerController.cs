@@ -229,7 +229,7 @@ public class PlayerController : MonoBehaviour
 
 	void WalkServiceTime ()
 	{
-		myTransform.position = Vector3.MoveTowards (myTransform.position, new Vector3 (ServiceCompletePosition.x, ServiceCompletePosition.y, ServiceCompletePosition.z), Time.deltaTime * 9f);
+		myTransform.position = Vector3.MoveTowards (myTransform.position, ServiceCompletePosition, Time.deltaTime * 9f);
 
 		float distx = Vector3.Distance (ServiceCompletePosition, transform.position);
 		if (distx <= 0.5f) {
