@@ -54,8 +54,7 @@ public class AchivementHandler : MonoBehaviour
 		foreach (string id in ACHIVE_ID) {
 			_achive_id += id + '#';
 		}
-		allAchiveIDs = _achive_id;
-		allAchiveIDs = allAchiveIDs.TrimEnd (new char[] { '#' });
+		allAchiveIDs = _achive_id.TrimEnd ('#');
 		PlayerPrefs.SetString ("ACHIVE_ID", allAchiveIDs);
 	}
 
@@ -64,7 +63,7 @@ public class AchivementHandler : MonoBehaviour
 		ACHIVE_ID.Clear (); 
 		if (PlayerPrefs.HasKey ("ACHIVE_ID")) {
 			allAchiveIDs = PlayerPrefs.GetString ("ACHIVE_ID");
-			currentAchiveID = allAchiveIDs.Split (new char[] { '#' });
+			currentAchiveID = allAchiveIDs.Split ('#');
 			foreach (string ids in currentAchiveID) {
 				ACHIVE_ID.Add (ids);
 			}
@@ -82,8 +81,7 @@ public class AchivementHandler : MonoBehaviour
 		foreach (string id in ACHIVE_ID) {
 			_achive_id += id + '#';
 		}
-		allAchiveIDs = _achive_id;
-		allAchiveIDs = allAchiveIDs.TrimEnd (new char[] { '#' });
+		allAchiveIDs = _achive_id.TrimEnd ('#');
 		PlayerPrefs.SetString ("ACHIVE_ID", allAchiveIDs);
 	}
 

@@ -714,8 +714,7 @@ public class GameManager : MonoBehaviour
         {
             s = s + a + "#";
         }
-        leaguesTeams = s;
-        leaguesTeams = leaguesTeams.TrimEnd(new char[] { '#' });
+        leaguesTeams = s.TrimEnd('#');
 
         // Every one of the ten tournaments starts from the same opponent pool.
         for (int j = 0; j < 10; j++)
@@ -753,7 +752,7 @@ public class GameManager : MonoBehaviour
             feeIndex = PlayerPrefs.GetInt("feeIndex_" + sIndex);
             levelIndex = PlayerPrefs.GetInt("levelIndex_" + sIndex);
             leaguesTeams = PlayerPrefs.GetString("league_" + sIndex);
-            CurrentTeams = leaguesTeams.Split(new char[] { '#' });
+            CurrentTeams = leaguesTeams.Split('#');
             foreach (string a in CurrentTeams)
             {
                 TeamList.Add(a);
@@ -777,8 +776,7 @@ public class GameManager : MonoBehaviour
         {
             s = s + a + "#";
         }
-        leaguesTeams = s;
-        leaguesTeams = leaguesTeams.TrimEnd(new char[] { '#' });
+        leaguesTeams = s.TrimEnd('#');
         PlayerPrefs.SetString("league_" + sIndex, leaguesTeams);
         levelIndex++;
         // Rounds 1 to 3 are saved as progress. The fourth win ends the tournament.
