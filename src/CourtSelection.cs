@@ -19,7 +19,7 @@ public class CourtSelection : MonoBehaviour
                 SoundController.Instance.playSound(5);
                 gm.courtIndex = i;
             }
-            gui.Label(x, 520, 340, 50, "REWARD " + gm.CourtReward[i], 30, 1, new Color(1, 0.78f, 0.06f), TextAnchor.MiddleCenter);
+            gui.Label(x, 520, 340, 50, "REWARD " + gm.CourtReward[i], 30, FontStyle.Bold, new Color(1, 0.78f, 0.06f), TextAnchor.MiddleCenter);
         }
         if (UIController.Button(1080, 690, 170, 90, "PLAY"))
         {

@@ -541,7 +541,7 @@ public class GameManager : MonoBehaviour
         // to start.
         proStatus = Convert.ToInt16(progress * 100);
 
-        gui.Label(995, 690, 150, 50, proStatus.ToString("0") + "%", 25, 1, Color.white, TextAnchor.MiddleCenter);
+        gui.Label(995, 690, 150, 50, proStatus.ToString("0") + "%", 25, FontStyle.Bold, Color.white, TextAnchor.MiddleCenter);
         gui.BeginGroup(685, 410, 89, 39, string.Empty);
         // The flag sprite is one strip, 390 px tall, of ten 39 px flags. Shifting up by 39 * index
         // shows one flag through the 39 px group: index 3 draws at y = -117.
@@ -550,9 +550,9 @@ public class GameManager : MonoBehaviour
         gui.BeginGroup(1055, 410, 89, 39, string.Empty);
         gui.DrawTexture(0, -39 * (isQuickMatch ? oppIndex : tourOppIndex), 89, 390, IMAGE_TYPE.SPRITE_FLAG);
         gui.EndGroup();
-        gui.Label(709, 478, 150, 50, SETS[setIndex], 34, 1, new Color(1, 0.78f, 0.06f), TextAnchor.MiddleCenter);
+        gui.Label(709, 478, 150, 50, SETS[setIndex], 34, FontStyle.Bold, new Color(1, 0.78f, 0.06f), TextAnchor.MiddleCenter);
         // maxPoint is shown plus one, so a cap of 14 reads as 15.
-        gui.Label(1150, 480, 150, 50, (maxPoint + 1).ToString(), 34, 1, new Color(1, 0.78f, 0.06f), TextAnchor.UpperLeft);
+        gui.Label(1150, 480, 150, 50, (maxPoint + 1).ToString(), 34, FontStyle.Bold, new Color(1, 0.78f, 0.06f), TextAnchor.UpperLeft);
         if (Application.loadedLevelName == currentScene)
             GameStates.SetCurrentStateTO(GAME_STATE.INGAME);
     }

@@ -150,16 +150,16 @@ public class InGameController : MonoBehaviour
 		GameManager gm = GameManager.Instance;
 		BallController ball = BallController.Instance;
 		gui.DrawTexture (390, 10, 500, 110, IMAGE_TYPE.TEX_SCORE_BOARD_BG);
-		gui.Label (400, 15, 230, 30, gm.TEAMS [gm.isQuickMatch ? gm.playerIndex : gm.tourPlayerIndex], 22, 1, Color.white, TextAnchor.MiddleLeft);
-		gui.Label (650, 15, 230, 30, gm.TEAMS [gm.isQuickMatch ? gm.oppIndex : gm.tourOppIndex], 22, 1, Color.white, TextAnchor.MiddleRight);
-		gui.Label (400, 50, 100, 60, gm.playerScore.ToString (), 44, 1, Color.white, TextAnchor.MiddleCenter);
-		gui.Label (780, 50, 100, 60, gm.aiScore.ToString (), 44, 1, Color.white, TextAnchor.MiddleCenter);
-		gui.Label (540, 55, 200, 50, "SETS " + gm.pSetScore + " - " + gm.aiSetScore, 26, 1, Color.white, TextAnchor.MiddleCenter);
+		gui.Label (400, 15, 230, 30, gm.TEAMS [gm.isQuickMatch ? gm.playerIndex : gm.tourPlayerIndex], 22, FontStyle.Bold, Color.white, TextAnchor.MiddleLeft);
+		gui.Label (650, 15, 230, 30, gm.TEAMS [gm.isQuickMatch ? gm.oppIndex : gm.tourOppIndex], 22, FontStyle.Bold, Color.white, TextAnchor.MiddleRight);
+		gui.Label (400, 50, 100, 60, gm.playerScore.ToString (), 44, FontStyle.Bold, Color.white, TextAnchor.MiddleCenter);
+		gui.Label (780, 50, 100, 60, gm.aiScore.ToString (), 44, FontStyle.Bold, Color.white, TextAnchor.MiddleCenter);
+		gui.Label (540, 55, 200, 50, "SETS " + gm.pSetScore + " - " + gm.aiSetScore, 26, FontStyle.Bold, Color.white, TextAnchor.MiddleCenter);
 		gui.DrawTexture (gm.isPlayerService ? 505 : 745, 65, 30, 30, IMAGE_TYPE.TEX_SER_BALL);
 		switch (currentState) {
 		case INGAME_STATES.SERVICE_STATE:
 			if (server == player && !ball.isBallService) {
-				gui.Label (390, 300, 500, 60, "TAP TO SERVE", 40, 1, Color.white, TextAnchor.MiddleCenter);
+				gui.Label (390, 300, 500, 60, "TAP TO SERVE", 40, FontStyle.Bold, Color.white, TextAnchor.MiddleCenter);
 				if (gui.Button (0, 130, 1280, 670, string.Empty, GUIStyle.none)) {
 					Serve ();
 				}
@@ -196,9 +196,9 @@ public class InGameController : MonoBehaviour
 			break;
 		case INGAME_STATES.SHOW_SET:
 			gui.DrawTexture (290, 150, 700, 500, IMAGE_TYPE.TEX_SET_WINDOW_BG);
-			gui.Label (290, 180, 700, 60, "SET " + (gm.gameSetIndex + 1), 40, 1, Color.white, TextAnchor.MiddleCenter);
+			gui.Label (290, 180, 700, 60, "SET " + (gm.gameSetIndex + 1), 40, FontStyle.Bold, Color.white, TextAnchor.MiddleCenter);
 			for (int i = 0; i <= gm.gameSetIndex; i++) {
-				gui.Label (290, 260 + 60 * i, 700, 50, gm.PLAYER_TEAM [i] + " - " + gm.AI_TEAM [i], 34, 1, Color.white, TextAnchor.MiddleCenter);
+				gui.Label (290, 260 + 60 * i, 700, 50, gm.PLAYER_TEAM [i] + " - " + gm.AI_TEAM [i], 34, FontStyle.Bold, Color.white, TextAnchor.MiddleCenter);
 			}
 			if (gui.Button (540, 540, 200, 70, IMAGE_TYPE.BTN_CONTINUE, IMAGE_TYPE.BTN_CONTINUE)) {
 				gm.playerScore = 0;

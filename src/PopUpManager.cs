@@ -19,7 +19,7 @@ public class PopUpManager : MonoBehaviour
 		gui.DrawTexture (240, 100, 800, 600, gm.isQuickMatch ? (won ? IMAGE_TYPE.TEX_QM_WIN_BG : IMAGE_TYPE.TEX_QM_LOSE) : (won ? IMAGE_TYPE.TEX_TM_WIN_BG : IMAGE_TYPE.TEX_TM_LOSS_BG));
 		string[] lines = { "SETS  " + gm.pSetScore + " - " + gm.aiSetScore, "HITS  " + gm.pTotalHits, "PASSES  " + gm.pTotalPass, "COINS  " + gm.totalGameCoins };
 		for (int i = 0; i < lines.Length; i++) {
-			gui.Label (340, 250 + 70 * i, 600, 60, lines [i], 36, 1, Color.white, TextAnchor.MiddleCenter);
+			gui.Label (340, 250 + 70 * i, 600, 60, lines [i], 36, FontStyle.Bold, Color.white, TextAnchor.MiddleCenter);
 		}
 		if (gui.Button (540, 580, 200, 70, IMAGE_TYPE.BTN_CONTINUE, IMAGE_TYPE.BTN_CONTINUE)) {
 			matchResultIndex = -1;

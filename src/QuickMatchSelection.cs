@@ -11,7 +11,7 @@ public class QuickMatchSelection : MonoBehaviour
         UIController.Title("QUICK MATCH");
         UIController.Picker(gameObject, 250, 200, IMAGE_TYPE.TEX_CON_01 + gm.playerIndex, gm.TEAMS[gm.playerIndex], 5);
         UIController.Picker(gameObject, 830, 200, IMAGE_TYPE.TEX_CON_01 + gm.oppIndex, gm.TEAMS[gm.oppIndex], 7);
-        gui.Label(540, 250, 200, 100, "VS", 50, 1, Color.white, TextAnchor.MiddleCenter);
+        gui.Label(540, 250, 200, 100, "VS", 50, FontStyle.Bold, Color.white, TextAnchor.MiddleCenter);
         IMAGE_TYPE one = gm.setIndex == 0 ? IMAGE_TYPE.TEX_CS_1_ACTIVE : IMAGE_TYPE.TEX_CS_1_NORMAL;
         IMAGE_TYPE three = gm.setIndex == 1 ? IMAGE_TYPE.TEX_CS_3_ACTIVE : IMAGE_TYPE.TEX_CS_3_NORMAL;
         if (gui.Button(440, 540, 180, 90, one, one))

@@ -9,7 +9,7 @@ public class TourInfoSelection : MonoBehaviour
     {
         GameManager gm = GameManager.Instance;
         UIController.Title("TOURNAMENT " + (gm.selectedIndex + 1));
-        gui.Label(0, 110, 1280, 50, gm.TEAMS[gm.tourPlayerIndex], 34, 1, new Color(1, 0.78f, 0.06f), TextAnchor.MiddleCenter);
+        gui.Label(0, 110, 1280, 50, gm.TEAMS[gm.tourPlayerIndex], 34, FontStyle.Bold, new Color(1, 0.78f, 0.06f), TextAnchor.MiddleCenter);
         for (int i = 0; i < 4; i++)
         {
             float x = 80 + i * 290;

@@ -32,8 +32,8 @@ public class TourMatchSelection : MonoBehaviour
                 gm.selectedIndex = i;
                 gm.GetCurrentTeamListFromDB(i);
             }
-            gui.Label(x, 490, 260, 40, "FEE " + gm.EntryFee[i], 26, 1, Color.white, TextAnchor.MiddleCenter);
-            gui.Label(x, 530, 260, 40, "PRIZE " + gm.WinPrize[i], 26, 1, new Color(1, 0.78f, 0.06f), TextAnchor.MiddleCenter);
+            gui.Label(x, 490, 260, 40, "FEE " + gm.EntryFee[i], 26, FontStyle.Bold, Color.white, TextAnchor.MiddleCenter);
+            gui.Label(x, 530, 260, 40, "PRIZE " + gm.WinPrize[i], 26, FontStyle.Bold, new Color(1, 0.78f, 0.06f), TextAnchor.MiddleCenter);
         }
         // Unpaid it charges the fee (or opens the store); paid it goes on to the tournament's rounds.
         IMAGE_TYPE entry = gm.feeIndex == 0 ? IMAGE_TYPE.BTN_ENTRY_FEE : IMAGE_TYPE.BTN_CONTINUE;

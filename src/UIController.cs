@@ -30,25 +30,25 @@ public class UIController : MonoBehaviour
 
     public static bool Button(float x, float y, float w, float h, string text)
     {
-        gui.Label(x, y, w, h, text, 28, 1, Color.white, TextAnchor.MiddleCenter);
+        gui.Label(x, y, w, h, text, 28, FontStyle.Bold, Color.white, TextAnchor.MiddleCenter);
         return gui.Button(x, y, w, h, text, GUIStyle.none);
     }
 
     public static void Title(string text)
     {
-        gui.Label(0, 30, 1280, 80, text, 50, 1, Color.white, TextAnchor.MiddleCenter);
+        gui.Label(0, 30, 1280, 80, text, 50, FontStyle.Bold, Color.white, TextAnchor.MiddleCenter);
     }
 
     public static void Coins()
     {
-        gui.Label(880, 40, 260, 60, GameManager.Instance.totalGameCoins.ToString(), 36, 1, new Color(1, 0.78f, 0.06f), TextAnchor.MiddleRight);
+        gui.Label(880, 40, 260, 60, GameManager.Instance.totalGameCoins.ToString(), 36, FontStyle.Bold, new Color(1, 0.78f, 0.06f), TextAnchor.MiddleRight);
     }
 
     // An image with its name and left/right buttons (cases left and left + 1).
     public static void Picker(GameObject screen, float x, float y, IMAGE_TYPE image, string name, int left)
     {
         gui.DrawTexture(x, y, 200, 200, image);
-        gui.Label(x - 50, y + 210, 300, 50, name, 32, 1, Color.white, TextAnchor.MiddleCenter);
+        gui.Label(x - 50, y + 210, 300, 50, name, 32, FontStyle.Bold, Color.white, TextAnchor.MiddleCenter);
         if (Button(x - 110, y + 50, 100, 100, "<"))
             GameManager.Instance.SetToActiveButton(screen, string.Empty, left);
         if (Button(x + 210, y + 50, 100, 100, ">"))

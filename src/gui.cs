@@ -38,11 +38,11 @@ public static class gui
         GUI.EndGroup();
     }
 
-    public static void Label(float x, float y, float w, float h, string text, int fontSize, int fontStyle, Color color, TextAnchor anchor)
+    public static void Label(float x, float y, float w, float h, string text, int fontSize, FontStyle fontStyle, Color color, TextAnchor anchor)
     {
         GUIStyle style = new GUIStyle();
         style.fontSize = fontSize * Screen.height / 800;
-        style.fontStyle = (FontStyle)fontStyle;
+        style.fontStyle = fontStyle;
         style.alignment = anchor;
         GUI.color = color;
         GUI.Label(Scaled(x, y, w, h), text, style);
