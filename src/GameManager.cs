@@ -325,7 +325,7 @@ public class GameManager : MonoBehaviour
     /// the next screen later. Without enough coins nothing is charged and the store opens, with the
     /// tour screen kept as the place to return to.
     /// </summary>
-    void IsPaidEntryFree(int sIndex)
+    void PayEntryFee(int sIndex)
     {
         // Check Player has enough coin to unlock Tournament
         if (totalGameCoins >= EntryFee[sIndex])
@@ -1058,7 +1058,7 @@ public class GameManager : MonoBehaviour
                 // feeIndex 0 means the entry fee for selectedIndex is not yet paid.
                 if (feeIndex == 0)
                 {
-                    IsPaidEntryFree(selectedIndex);
+                    PayEntryFee(selectedIndex);
                 }
                 else
                 {
